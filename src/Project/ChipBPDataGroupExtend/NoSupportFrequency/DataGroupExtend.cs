@@ -190,12 +190,12 @@ namespace ChipBPDataGroupExtend.NoSupportFrequency
         {
             //根据数据处理属性显示隐藏
             var visibility = Helper.ConvertBoolToVisibility(ConstFunctionList.Instance.IsBPDataGroupExtend);
-            if (ExpandHelper.FindFrequencyControl("BPExtendEnable", FreqyencyGroupEnum.None) is NovaCheckBox BPExtendEnable_checkbox && ExpandHelper.FindFrequencyControl("Dclk2Phase", FreqyencyGroupEnum.None) is NovaComboBox Dclk2Phase_combo && ExpandHelper.FindFrequencyControl("VDclk1Phase", FreqyencyGroupEnum.None) is NovaComboBox DIG28_combo && ExpandHelper.FindFrequencyControl("VDclk2Phase", FreqyencyGroupEnum.None) is NovaComboBox DIG29_combo)
+            if (ExpandHelper.FindFrequencyControl("BPExtendEnable", FreqyencyGroupEnum.None) is NovaCheckBox BPExtendEnable_checkbox && ExpandHelper.FindFrequencyControl("Dclk2Phase", FreqyencyGroupEnum.None) is NovaComboBox Dclk2Phase_combo && ExpandHelper.FindFrequencyControl("VDclk1Phase", FreqyencyGroupEnum.None) is NovaComboBox VDclk1Phase_combo && ExpandHelper.FindFrequencyControl("VDclk2Phase", FreqyencyGroupEnum.None) is NovaComboBox VDclk2Phase_combo)
             {
                 BPExtendEnable_checkbox.Visibility = visibility;
                 Dclk2Phase_combo.Visibility = visibility;
-                DIG28_combo.Visibility = visibility;
-                DIG29_combo.Visibility = visibility;
+                VDclk1Phase_combo.Visibility = visibility;
+                VDclk2Phase_combo.Visibility = visibility;
             }
         }
     }

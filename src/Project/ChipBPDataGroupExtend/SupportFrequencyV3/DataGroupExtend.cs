@@ -118,12 +118,12 @@ namespace ChipBPDataGroupExtend.SupportFrequencyV3
         {
             //根据数据处理属性显示隐藏
             var visibility = Helper.ConvertBoolToVisibility(ConstFunctionList.Instance.IsBPDataGroupExtend);
-            if (ExpandHelper.FindFrequencyControl("BPExtendEnable", FreqyencyGroupEnum.Primary) is NovaCheckBox BPExtendEnable_checkbox && ExpandHelper.FindFrequencyControl("Dclk2Phase", FreqyencyGroupEnum.Primary) is NovaNumberField Dclk2Phase_num && ExpandHelper.FindFrequencyControl("VDclk1Phase", FreqyencyGroupEnum.Primary) is NovaNumberField DIG28_num && ExpandHelper.FindFrequencyControl("VDclk2Phase", FreqyencyGroupEnum.Primary) is NovaNumberField DIG29_num)
+            if (ExpandHelper.FindFrequencyControl("BPExtendEnable", FreqyencyGroupEnum.Primary) is NovaCheckBox BPExtendEnable_checkbox && ExpandHelper.FindFrequencyControl("Dclk2Phase", FreqyencyGroupEnum.Primary) is NovaNumberField Dclk2Phase_num && ExpandHelper.FindFrequencyControl("VDclk1Phase", FreqyencyGroupEnum.Primary) is NovaNumberField VDclk1Phase_num && ExpandHelper.FindFrequencyControl("VDclk2Phase", FreqyencyGroupEnum.Primary) is NovaNumberField VDclk2Phase_num)
             {
                 BPExtendEnable_checkbox.Visibility = visibility;
                 Dclk2Phase_num.Visibility = visibility;
-                DIG28_num.Visibility = visibility;
-                DIG29_num.Visibility = visibility;
+                VDclk1Phase_num.Visibility = visibility;
+                VDclk2Phase_num.Visibility = visibility;
             }
         }
     }
