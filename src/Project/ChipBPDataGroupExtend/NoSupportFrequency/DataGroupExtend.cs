@@ -178,9 +178,9 @@ namespace ChipBPDataGroupExtend.NoSupportFrequency
             VDclk1Phase_ItemSourse = new ObservableCollection<int>(source);
             VDclk2Phase_ItemSourse = new ObservableCollection<int>(source);
 
-            Dclk2Phase = Dclk2Phase_ItemSourse[0x3E - 0x3C];
-            VDclk1Phase = VDclk1Phase_ItemSourse[0x3D - 0x3C];
-            VDclk2Phase = VDclk2Phase_ItemSourse[0x3D - 0x3C];
+            Dclk2Phase = Dclk2Phase_ItemSourse[2];
+            VDclk1Phase = VDclk1Phase_ItemSourse[1];
+            VDclk2Phase = VDclk2Phase_ItemSourse[1];
         }
 
         /// <summary>
